@@ -30,6 +30,8 @@ namespace Mod_Name
             GOSLMA.EditCombatMoves.Add(UManager.EditCombatMoves);
             GOSLMA.CodeAfterSpawn.Add(UManager.CodeAfterSpawn);
             GOSLMA.EditProjectiles.Add(UManager.EditProjectiles);
+            foreach (var gameObject in Resources.FindObjectsOfTypeAll<GameObject>())
+                gameObject.AddComponent<GOSLMA>();
             foreach (var blueprint in Resources.FindObjectsOfTypeAll<UnitBlueprint>())
                 UManager.EditBlueprint(blueprint, db);
             Debug.Log("Loaded " + UManager.modname + " Successfully");

@@ -30,7 +30,7 @@ namespace Mod_Name
         public Item GetItem(string name)
         {
             Item result = new Item() { name = null, Kind = Item.kind.Other };
-            items.TryGetValue(name, out result);
+            if (items.TryGetValue(name, out Item found)) result = found;
             return result;
         }
     }

@@ -5,15 +5,20 @@ using UnityEngine;
 
 public class GOSLMA : MonoBehaviour
 {
+    public static List<System.Action<GameObject, Team, Unit, MeleeWeapon, RangeWeapon, DM.LandfallContentDatabase>> EditWeapons = new();
+    public static List<System.Action<GameObject, CharacterItem, PropItemData, Unit, int, DM.LandfallContentDatabase>> EditClothes = new();
+    public static List<System.Action<GameObject, int, Unit, DM.LandfallContentDatabase>> EditCombatMoves = new();
+    public static List<System.Action<Unit, DM.LandfallContentDatabase>> CodeAfterSpawn = new();
+    public static List<System.Action<GameObject, ProjectileHit, Unit, DM.LandfallContentDatabase>> EditProjectiles = new();
     public void Start()
     {
-        LandfallUnitDatabase database = LandfallUnitDatabase.GetDatabase();
+        DM.LandfallContentDatabase database = DM.ContentDatabase.Instance().LandfallContentDatabase;
         if (gameObject.GetComponent<WeaponItem>())
-            Mod_Name.UManager.EditWeapons(gameObject, gameObject.transform.root.gameObject.GetComponent<Unit>().Team, gameObject.transform.root.gameObject.GetComponent<Unit>(), gameObject.GetComponent<MeleeWeapon>(), gameObject.GetComponent<RangeWeapon>(), database);
+            foreach (var edit in EditWeapons) edit(gameObject, gameObject.transform.root.gameObject.GetComponent<Unit>().Team, gameObject.transform.root.gameObject.GetComponent<Unit>(), gameObject.GetComponent<MeleeWeapon>(), gameObject.GetComponent<RangeWeapon>(), database);
         if (gameObject.GetComponent<ProjectileHit>())
-            Mod_Name.UManager.EditProjectiles(gameObject, gameObject.GetComponent<ProjectileHit>(),GetComponentInChildren<TeamHolder>().spawner.GetComponent<Unit>(),database);
+            foreach (var edit in EditProjectiles) edit(gameObject, gameObject.GetComponent<ProjectileHit>(),GetComponentInChildren<TeamHolder>().spawner.GetComponent<Unit>(),database);
         if (gameObject.GetComponent<Unit>())
-            Mod_Name.UManager.CodeAfterSpawn(gameObject.GetComponent<Unit>(), database);
+            foreach (var edit in CodeAfterSpawn) edit(gameObject.GetComponent<Unit>(), database);
         if(gameObject.GetComponent<SpecialAbility>())
         {
             GameObject[] blueprintChildren = gameObject.transform.root.gameObject.GetComponent<Unit>().unitBlueprint.objectsToSpawnAsChildren;
@@ -24,7 +29,7 @@ public class GOSLMA : MonoBehaviour
             for (int i = 0; i < objectsToSpawnAsChildren.Count; i++)
                 if (gameObject.name == objectsToSpawnAsChildren[i].name + "(Clone)")
                     sIndex = objectsToSpawnAsChildren.IndexOf(objectsToSpawnAsChildren[i]);
-            Mod_Name.UManager.EditCombatMoves(gameObject, sIndex, gameObject.transform.root.gameObject.GetComponent<Unit>(), database);
+            foreach (var edit in EditCombatMoves) edit(gameObject, sIndex, gameObject.transform.root.gameObject.GetComponent<Unit>(), database);
         }
         if (gameObject.GetComponent<PropItem>())
         {
@@ -36,7 +41,7 @@ public class GOSLMA : MonoBehaviour
             for (int i = 0; i < props.Count; i++)
                 if (gameObject.name == props[i].name + "(Clone)")
                     sIndex = props.IndexOf(props[i]);
-            Mod_Name.UManager.EditClothes(gameObject, gameObject.GetComponent<CharacterItem>(), gameObject.GetComponent<CharacterItem>().PropData, gameObject.transform.root.gameObject.GetComponent<Unit>(), sIndex, database);
+            foreach (var edit in EditClothes) edit(gameObject, gameObject.GetComponent<CharacterItem>(), gameObject.GetComponent<CharacterItem>().PropData, gameObject.transform.root.gameObject.GetComponent<Unit>(), sIndex, database);
         }
     }
 }
