@@ -7,8 +7,8 @@ using UnityEngine;
 
 namespace Landfall.TABS
 {
-    public enum Team { Red, Blue }
-    public class DatabaseEntity { public string Name; public Sprite SpriteIcon; }
+    public enum Team { Red }
+    public class DatabaseEntity { public string Name; }
     public class DataHandler { public Transform head; }
 
     public class UnitBlueprint : ScriptableObject
@@ -34,7 +34,7 @@ namespace Landfall.TABS
         }
     }
 
-    public class Faction : ScriptableObject { public UnitBlueprint[] Units; public Sprite Icon; public int index; }
+    public class Faction : ScriptableObject { public UnitBlueprint[] Units; }
     public class Unit : MonoBehaviour { public UnitBlueprint unitBlueprint; public Team Team; public DataHandler data; }
     public class PropItemData { }
     public class CharacterItem : MonoBehaviour { public PropItemData PropData; }
@@ -113,7 +113,7 @@ public static class SLMATool
     static LandfallContentDatabase database => ContentDatabase.Instance().LandfallContentDatabase;
     public static Faction CreateFaction(string name, UnitBlueprint[] units, Sprite icon, int index)
     {
-        var faction = new Faction { Units = units ?? new UnitBlueprint[0], Icon = icon, index = index };
+        var faction = new Faction { Units = units ?? new UnitBlueprint[0] };
         database.Factions.Add(faction);
         SLMADic[name] = faction;
         return faction;
@@ -121,7 +121,7 @@ public static class SLMATool
     public static UnitBlueprint CreateUnit(string name, UnitBlueprint original, Faction faction, Sprite icon)
     {
         var unit = Object.Instantiate(original);
-        unit.Entity = new DatabaseEntity { Name = name, SpriteIcon = icon };
+        unit.Entity = new DatabaseEntity { Name = name };
         faction.Units = faction.Units.Append(unit).ToArray();
         database.Units.Add(unit);
         SLMADic[name] = unit;

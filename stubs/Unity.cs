@@ -31,7 +31,7 @@ namespace UnityEngine
             }
             return copy;
         }
-        // As Unity does, a copy's arrays are its own: editing it leaves the prefab as it was.
+        // As in Unity, a copy's arrays are its own, not the prefab's.
         static Component Copy(Component component, GameObject gameObject)
         {
             var copy = (Component)component.MemberwiseClone();

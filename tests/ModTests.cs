@@ -28,6 +28,7 @@ public class ModTests
     [Fact]
     public void SpawningTheUnitRunsItsHooksAndLeavesOtherUnitsAlone()
     {
+        Object.Instantiate(SLMALoader.SDic["weapons"]["M16 - Automatic"]);
         Assert.Equal("3/12/Glow_Neon_Red_212484 3/12/Glow_Neon_Red_212484 Glow_Neon_Green_143734 5/8 2/3", Edits(Host.Spawn("unit name")));
         Assert.Equal("1/0/  / 1/1", Edits(Host.Spawn("UNIT_FARMER")));
     }

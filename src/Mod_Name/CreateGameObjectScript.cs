@@ -13,7 +13,7 @@ public class GOSLMA : MonoBehaviour
     public void Start()
     {
         DM.LandfallContentDatabase database = DM.ContentDatabase.Instance().LandfallContentDatabase;
-        if (gameObject.GetComponent<WeaponItem>())
+        if (gameObject.GetComponent<WeaponItem>() && gameObject.transform.root.gameObject.GetComponent<Unit>())
             foreach (var edit in EditWeapons) edit(gameObject, gameObject.transform.root.gameObject.GetComponent<Unit>().Team, gameObject.transform.root.gameObject.GetComponent<Unit>(), gameObject.GetComponent<MeleeWeapon>(), gameObject.GetComponent<RangeWeapon>(), database);
         if (gameObject.GetComponent<ProjectileHit>())
             foreach (var edit in EditProjectiles) edit(gameObject, gameObject.GetComponent<ProjectileHit>(),GetComponentInChildren<TeamHolder>().spawner.GetComponent<Unit>(),database);
