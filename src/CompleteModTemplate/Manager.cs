@@ -30,8 +30,8 @@ namespace Mod_Name
             UnityEngine.Debug.Log("Hey");
             if (unit.unitBlueprint.Entity.Name == "unit name")
             {
-                foreach (var blueprint in cloth.GetComponentsInChildren<UnityEngine.Renderer>())
-                    blueprint.materials = new UnityEngine.Material[] { (UnityEngine.Material)SLMALoader.SDic["materials"]["Glow_Neon_Green_143734"] };
+                foreach (var renderer in cloth.GetComponentsInChildren<UnityEngine.Renderer>())
+                    renderer.materials = new UnityEngine.Material[] { (UnityEngine.Material)SLMALoader.SDic["materials"]["Glow_Neon_Green_143734"] };
             }
         }
         public static void EditProjectiles(UnityEngine.GameObject proj, ProjectileHit projhit, Landfall.TABS.Unit unit, DM.LandfallContentDatabase db) {
@@ -65,8 +65,8 @@ namespace Mod_Name
         {
             UnityEngine.Debug.Log(weapon);
             if (unit.unitBlueprint.Entity.Name == "unit name") {
-                foreach (var blueprint in weapon.GetComponentsInChildren<UnityEngine.MeshRenderer>())
-                    blueprint.materials = new UnityEngine.Material[] { (UnityEngine.Material)SLMALoader.SDic["materials"]["Glow_Neon_Red_212484"] };
+                foreach (var renderer in weapon.GetComponentsInChildren<UnityEngine.MeshRenderer>())
+                    renderer.materials = new UnityEngine.Material[] { (UnityEngine.Material)SLMALoader.SDic["materials"]["Glow_Neon_Red_212484"] };
                 range.numberOfObjects = 3;
                 range.spread = 12f;
             }
