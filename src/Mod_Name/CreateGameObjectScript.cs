@@ -25,11 +25,11 @@ public class GOSLMA : MonoBehaviour
             List<GameObject> objectsToSpawnAsChildren = new List<GameObject>();
             for (int i = 0; i < blueprintChildren.Length; i++)
                 objectsToSpawnAsChildren.Add(blueprintChildren[i]);
-            int index = 0;
+            int sIndex = 0;
             for (int i = 0; i < objectsToSpawnAsChildren.Count; i++)
                 if (gameObject.name == objectsToSpawnAsChildren[i].name + "(Clone)")
-                    index = objectsToSpawnAsChildren.IndexOf(objectsToSpawnAsChildren[i]);
-            foreach (var edit in EditCombatMoves) edit(gameObject, index, gameObject.transform.root.gameObject.GetComponent<Unit>(), database);
+                    sIndex = objectsToSpawnAsChildren.IndexOf(objectsToSpawnAsChildren[i]);
+            foreach (var edit in EditCombatMoves) edit(gameObject, sIndex, gameObject.transform.root.gameObject.GetComponent<Unit>(), database);
         }
         if (gameObject.GetComponent<PropItem>())
         {
@@ -37,11 +37,11 @@ public class GOSLMA : MonoBehaviour
             List<GameObject> props = new List<GameObject>();
             for (int i = 0; i < blueprintProps.Length; i++)
                 props.Add(blueprintProps[i]);
-            int index = 0;
+            int sIndex = 0;
             for (int i = 0; i < props.Count; i++)
                 if (gameObject.name == props[i].name + "(Clone)")
-                    index = props.IndexOf(props[i]);
-            foreach (var edit in EditClothes) edit(gameObject, gameObject.GetComponent<CharacterItem>(), gameObject.GetComponent<CharacterItem>().PropData, gameObject.transform.root.gameObject.GetComponent<Unit>(), index, database);
+                    sIndex = props.IndexOf(props[i]);
+            foreach (var edit in EditClothes) edit(gameObject, gameObject.GetComponent<CharacterItem>(), gameObject.GetComponent<CharacterItem>().PropData, gameObject.transform.root.gameObject.GetComponent<Unit>(), sIndex, database);
         }
     }
 }
